@@ -121,6 +121,10 @@ namespace btio42client
 		private Label label15;
 		private TextBox tbPresentPID;
 		private IContainer components;
+		private unsafe void* deviceNotification;
+		private CheckBox[] inputBoxes;
+		private TextBox[] analogBoxes;
+		private CheckBox[] scanBoxes;
 		public Form1()
 		{
 			InitializeComponent();
@@ -1247,6 +1251,118 @@ namespace btio42client
 				}
 			}
 			base.WndProc(ref m);
+		}
+		private unsafe void SetupUSB()
+		{
+			if (deviceNotification == null)
+			{
+				Module1.DEV_BROADCAST_DEVICEINTERFACE_W filter = default(Module1.DEV_BROADCAST_DEVICEINTERFACE_W);
+				filter.dbcc_size = (uint)sizeof(Module1.DEV_BROADCAST_DEVICEINTERFACE_W);
+				filter.dbcc_devicetype = 5u;
+				filter.dbcc_classguid = Module1.HidGuid;
+				deviceNotification = Module1.RegisterDeviceNotificationW((void*)base.Handle, &filter, 0u);
+			}
+			Message m = Message.Create(base.Handle, 537, (System.IntPtr)32768, System.IntPtr.Zero);
+			WndProc(ref m);
+			FormUpdateTimer_Tick(this, System.EventArgs.Empty);
+		}
+		private unsafe int CheckIfPresentAndGetUSBDevicePath()
+		{
+			System.Guid hidGuid = Module1.HidGuid;
+			string deviceID = "VID_04D8&PID_" + tbPresentPID.Text + "&";
+			void* deviceInfo = Module1.SetupDiGetClassDevsW(&hidGuid, null, null, 18u);
+			if (deviceInfo == (void*)(-1))
+			{
+				return 0;
+			}
+			Module1.SP_DEVICE_INTERFACE_DATA interfaceData = default(Module1.SP_DEVICE_INTERFACE_DATA);
+			interfaceData.cbSize = (uint)sizeof(Module1.SP_DEVICE_INTERFACE_DATA);
+			Module1.SP_DEVINFO_DATA devinfoData = default(Module1.SP_DEVINFO_DATA);
+			devinfoData.cbSize = (uint)sizeof(Module1.SP_DEVINFO_DATA);
+			byte* hardwareID = stackalloc byte[1024];
+			int found = 0;
+			for (uint i = 0u; found == 0 && Module1.SetupDiEnumDeviceInterfaces(deviceInfo, null, &hidGuid, i, &interfaceData) != 0; i++)
+			{
+				uint size = 0u;
+				uint length = 0u;
+				Module1.SetupDiGetDeviceInterfaceDetailW(deviceInfo, &interfaceData, null, 0u, &size, null);
+				void* detail = (void*)System.Runtime.InteropServices.Marshal.AllocHGlobal((int)size);
+				*(uint*)detail = (uint)((System.IntPtr.Size == 8) ? 8 : 6);
+				if (Module1.SetupDiGetDeviceInterfaceDetailW(deviceInfo, &interfaceData, detail, size, null, &devinfoData) != 0 && Module1.SetupDiGetDeviceRegistryPropertyW(deviceInfo, &devinfoData, 1u, null, hardwareID, 1024u, &length) != 0 && new string((char*)hardwareID, 0, (int)length / 2).Replace('\0', '&').IndexOf(deviceID, System.StringComparison.OrdinalIgnoreCase) >= 0)
+				{
+					if (Module1.cg != null)
+					{
+						System.Runtime.InteropServices.Marshal.FreeHGlobal((System.IntPtr)Module1.cg);
+					}
+					Module1.cg = detail;
+					found = 1;
+				}
+				else
+				{
+					System.Runtime.InteropServices.Marshal.FreeHGlobal((System.IntPtr)detail);
+				}
+			}
+			Module1.SetupDiDestroyDeviceInfoList(deviceInfo);
+			return found;
+		}
+		private unsafe void ReadWriteThread_DoWork(object sender, DoWorkEventArgs e)
+		{
+			byte* outReport = stackalloc byte[65];
+			uint count = 0u;
+			fixed (byte* inReport = Module1.InReport)
+			{
+				while (!base.IsDisposed)
+				{
+					outReport[1] = (byte)Module1.bu;
+					if (Module1.ck != 1 || Module1.WriteFile(Module1.ce, outReport, 65u, &count, null) == 0 || Module1.ReadFile(Module1.cc, inReport, 65u, &count, null) == 0)
+					{
+						System.Threading.Thread.Sleep(5);
+					}
+				}
+			}
+		}
+		private T[] FindNumberedControls<T>(string prefix, int count) where T : Control
+		{
+			T[] controls = new T[count];
+			for (int i = 0; i < count; i++)
+			{
+				controls[i] = (T)base.Controls[prefix + (i + 1)];
+			}
+			return controls;
+		}
+		private void FormUpdateTimer_Tick(object sender, System.EventArgs e)
+		{
+			if (inputBoxes == null)
+			{
+				inputBoxes = FindNumberedControls<CheckBox>("cbD", 42);
+				analogBoxes = FindNumberedControls<TextBox>("tbAD", 8);
+				scanBoxes = FindNumberedControls<CheckBox>("CK_SO", 40);
+			}
+			byte[] report = Module1.InReport;
+			for (int i = 0; i < 42; i++)
+			{
+				inputBoxes[i].Checked = ((report[1 + i / 8] >> (i % 8)) & 1) != 0;
+			}
+			for (int i = 0; i < 8; i++)
+			{
+				analogBoxes[i].Text = (report[7 + 2 * i] | (report[8 + 2 * i] << 8)).ToString();
+			}
+			for (int i = 0; i < 40; i++)
+			{
+				scanBoxes[i].Checked = ((report[23 + i / 8] >> (i % 8)) & 1) != 0;
+			}
+			if (Module1.ck == 1)
+			{
+				StatusBox_txtbx.Text = "Device found";
+			}
+			else if (Module1.ci == 1)
+			{
+				StatusBox_txtbx.Text = "Device found but could not be opened";
+			}
+			else
+			{
+				StatusBox_txtbx.Text = "Device not detected";
+			}
 		}
 		private void Form1_Load(object sender, System.EventArgs e)
 		{
