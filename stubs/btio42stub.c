@@ -80,10 +80,10 @@ static int read_board(struct board *b)
 	return b->pid[0] != 0;
 }
 
-static int attached_as(const char *pid)
+/* Reads the state file; returns 1 while the board that a handle was opened on is attached. */
+static int read_board_of(const char *pid, struct board *b)
 {
-	struct board b;
-	return read_board(&b) && strcmp(b.pid, pid) == 0;
+	return read_board(b) && strcmp(b->pid, pid) == 0;
 }
 
 static void device_path(const char *pid, char *path)
@@ -163,8 +163,6 @@ static int open_report(void *handle, uint32_t access, uint32_t size, struct obje
 {
 	if (!get_object(handle, FILE_HANDLE, file) || !(file->access & access))
 		return fail(ERROR_INVALID_HANDLE);
-	if (!attached_as(file->pid))
-		return fail(ERROR_DEVICE_NOT_CONNECTED);
 	if (size != REPORT_SIZE)
 		return fail(ERROR_INVALID_USER_BUFFER);
 	return 1;
@@ -173,8 +171,11 @@ static int open_report(void *handle, uint32_t access, uint32_t size, struct obje
 int WriteFile(void *handle, const uint8_t *buffer, uint32_t size, uint32_t *written, void *overlapped)
 {
 	struct object file;
+	struct board b;
 	if (!open_report(handle, GENERIC_WRITE, size, &file))
 		return 0;
+	if (!read_board_of(file.pid, &b))
+		return fail(ERROR_DEVICE_NOT_CONNECTED);
 	board_mode = buffer[1];
 	*written = REPORT_SIZE;
 	return 1;
@@ -187,7 +188,7 @@ int ReadFile(void *handle, uint8_t *buffer, uint32_t size, uint32_t *read, void 
 	if (!open_report(handle, GENERIC_READ, size, &file))
 		return 0;
 	usleep(1000);
-	if (!read_board(&b) || strcmp(b.pid, file.pid) != 0)
+	if (!read_board_of(file.pid, &b))
 		return fail(ERROR_DEVICE_NOT_CONNECTED);
 	memset(buffer, 0, REPORT_SIZE);
 	for (int n = 1; n <= 42; n++)
