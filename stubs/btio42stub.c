@@ -108,27 +108,34 @@ static void *new_object(enum kind kind, uint32_t access, int count, const char *
 	return handle;
 }
 
+/* The slot of a handle of that kind, or NULL; call with the lock held. */
+static struct object *slot(void *handle, enum kind kind)
+{
+	uintptr_t i = (uintptr_t)handle / 4 - 1;
+	return (uintptr_t)handle % 4 == 0 && i < 64 && objects[i].kind == kind ? &objects[i] : NULL;
+}
+
 /* Copies the object behind a handle; returns 0 when the handle is not of that kind. */
 static int get_object(void *handle, enum kind kind, struct object *copy)
 {
-	uintptr_t i = (uintptr_t)handle / 4 - 1;
-	int ok;
+	struct object *object;
 	pthread_mutex_lock(&lock);
-	ok = (uintptr_t)handle % 4 == 0 && i < 64 && objects[i].kind == kind;
-	if (ok && copy)
-		*copy = objects[i];
+	object = slot(handle, kind);
+	if (object)
+		*copy = *object;
 	pthread_mutex_unlock(&lock);
-	return ok;
+	return object != NULL;
 }
 
 static int free_object(void *handle, enum kind kind)
 {
-	if (!get_object(handle, kind, NULL))
-		return fail(ERROR_INVALID_HANDLE);
+	struct object *object;
 	pthread_mutex_lock(&lock);
-	objects[(uintptr_t)handle / 4 - 1].kind = FREE;
+	object = slot(handle, kind);
+	if (object)
+		object->kind = FREE;
 	pthread_mutex_unlock(&lock);
-	return 1;
+	return object ? 1 : fail(ERROR_INVALID_HANDLE);
 }
 
 uint32_t GetLastError(void)
