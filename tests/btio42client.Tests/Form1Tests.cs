@@ -17,9 +17,9 @@ namespace btio42client.Tests
 		public Form1Tests()
 		{
 			Environment.SetEnvironmentVariable("BTIO42_DEVICE", stateFile);
-			Module1.ck = 0;
-			Module1.ci = 0;
-			Module1.bu = 0;
+			Module1.Attached = 0;
+			Module1.AttachedButBroken = 0;
+			Module1.Mode = 0;
 		}
 
 		public void Dispose()
@@ -80,10 +80,10 @@ namespace btio42client.Tests
 
 			Assert.Equal("btio42 Client", form.Text);
 			Assert.Equal("2928", Get<TextBox>("tbPresentPID").Text);
-			Assert.Equal(1, Module1.ck);
-			Assert.Equal(0, Module1.ci);
-			Assert.True(Module1.ce != null && Module1.ce != (void*)(-1));
-			Assert.True(Module1.cc != null && Module1.cc != (void*)(-1));
+			Assert.Equal(1, Module1.Attached);
+			Assert.Equal(0, Module1.AttachedButBroken);
+			Assert.True(Module1.WriteHandle != null && Module1.WriteHandle != (void*)(-1));
+			Assert.True(Module1.ReadHandle != null && Module1.ReadHandle != (void*)(-1));
 			Assert.Equal("Device found", Status());
 		}
 
@@ -93,13 +93,13 @@ namespace btio42client.Tests
 			Start("PID 2928\n");
 
 			Retry("29");
-			Assert.Equal(0, Module1.ck);
+			Assert.Equal(0, Module1.Attached);
 			Assert.Equal("Device not detected", Status());
 			Retry("");
-			Assert.Equal(0, Module1.ck);
+			Assert.Equal(0, Module1.Attached);
 			Assert.Equal("Device not detected", Status());
 			Retry("2928");
-			Assert.Equal(1, Module1.ck);
+			Assert.Equal(1, Module1.Attached);
 			Assert.Equal("Device found", Status());
 		}
 
@@ -107,17 +107,17 @@ namespace btio42client.Tests
 		public void DeviceChange_ClosesTheHandlesWhenTheBoardGoesAndOpensThemWhenItComes()
 		{
 			Start("PID 2928\n");
-			void* writeHandle = Module1.ce;
+			void* writeHandle = Module1.WriteHandle;
 
 			File.Delete(stateFile);
 			DeviceChange(32772);
-			Assert.Equal(0, Module1.ck);
+			Assert.Equal(0, Module1.Attached);
 			Assert.Equal(0, Module1.CloseHandle(writeHandle));
 			WaitFor(() => Status() == "Device not detected");
 
 			File.WriteAllText(stateFile, "PID 2928\n");
 			DeviceChange(32768);
-			Assert.Equal(1, Module1.ck);
+			Assert.Equal(1, Module1.Attached);
 			WaitFor(() => Status() == "Device found");
 		}
 
@@ -125,8 +125,8 @@ namespace btio42client.Tests
 		public void Close_ClosesTheHandles()
 		{
 			Start("PID 2928\n");
-			void* writeHandle = Module1.ce;
-			void* readHandle = Module1.cc;
+			void* writeHandle = Module1.WriteHandle;
+			void* readHandle = Module1.ReadHandle;
 
 			form.Close();
 

@@ -5,12 +5,12 @@ namespace btio42client
 {
 	public static unsafe class Module1
 	{
-		public static int ck;
-		public static int ci;
-		public static void* ce;
-		public static void* cc;
-		public static void* cg;
-		public static int bu;
+		public static int Attached;
+		public static int AttachedButBroken;
+		public static void* WriteHandle;
+		public static void* ReadHandle;
+		public static void* DeviceInterfaceDetail;
+		public static int Mode;
 		public static byte[] InReport = new byte[65];
 		public static Guid HidGuid = new Guid("4d1e55b2-f16f-11cf-88cb-001111000030");
 

@@ -136,10 +136,10 @@ namespace btio42client
 		}
 		private unsafe void ReleaseResources()
 		{
-			if (Module1.ck == 1)
+			if (Module1.Attached == 1)
 			{
-				Module1.CloseHandle(Module1.ce);
-				Module1.CloseHandle(Module1.cc);
+				Module1.CloseHandle(Module1.WriteHandle);
+				Module1.CloseHandle(Module1.ReadHandle);
 			}
 			System.ComponentModel.IContainer container = components;
 			if (container != null)
@@ -1212,42 +1212,42 @@ namespace btio42client
 			{
 				if (CheckIfPresentAndGetUSBDevicePath() != 0)
 				{
-					if (Module1.ck == 0 || Module1.ci == 1)
+					if (Module1.Attached == 0 || Module1.AttachedButBroken == 1)
 					{
-						Module1.ce = Module1.CreateFileW((char*)((byte*)Module1.cg + 4), 1073741824u, 3u, null, 3u, 0u, 0);
+						Module1.WriteHandle = Module1.CreateFileW((char*)((byte*)Module1.DeviceInterfaceDetail + 4), 1073741824u, 3u, null, 3u, 0u, 0);
 						uint num = Module1.GetLastError();
-						Module1.cc = Module1.CreateFileW((char*)((byte*)Module1.cg + 4), 2147483648u, 3u, null, 3u, 0u, 0);
+						Module1.ReadHandle = Module1.CreateFileW((char*)((byte*)Module1.DeviceInterfaceDetail + 4), 2147483648u, 3u, null, 3u, 0u, 0);
 						uint num2 = Module1.GetLastError();
 						if (num == 0u && num2 == 0u)
 						{
-							Module1.ck = 1;
-							Module1.ci = 0;
+							Module1.Attached = 1;
+							Module1.AttachedButBroken = 0;
 						}
 						else
 						{
-							Module1.ck = 0;
-							Module1.ci = 1;
+							Module1.Attached = 0;
+							Module1.AttachedButBroken = 1;
 							if (num == 0u)
 							{
-								Module1.CloseHandle(Module1.ce);
+								Module1.CloseHandle(Module1.WriteHandle);
 							}
 							if (num2 == 0u)
 							{
-								Module1.CloseHandle(Module1.cc);
+								Module1.CloseHandle(Module1.ReadHandle);
 							}
 						}
 					}
 				}
 				else
 				{
-					if (Module1.ck == 1)
+					if (Module1.Attached == 1)
 					{
-						Module1.ck = 0;
-						Module1.CloseHandle(Module1.ce);
-						Module1.CloseHandle(Module1.cc);
+						Module1.Attached = 0;
+						Module1.CloseHandle(Module1.WriteHandle);
+						Module1.CloseHandle(Module1.ReadHandle);
 					}
-					Module1.ck = 0;
-					Module1.ci = 0;
+					Module1.Attached = 0;
+					Module1.AttachedButBroken = 0;
 				}
 			}
 			base.WndProc(ref m);
@@ -1290,11 +1290,11 @@ namespace btio42client
 				*(uint*)detail = (uint)((System.IntPtr.Size == 8) ? 8 : 6);
 				if (Module1.SetupDiGetDeviceInterfaceDetailW(deviceInfo, &interfaceData, detail, size, null, &devinfoData) != 0 && Module1.SetupDiGetDeviceRegistryPropertyW(deviceInfo, &devinfoData, 1u, null, hardwareID, 1024u, &length) != 0 && new string((char*)hardwareID, 0, (int)length / 2).Replace('\0', '&').IndexOf(deviceID, System.StringComparison.OrdinalIgnoreCase) >= 0)
 				{
-					if (Module1.cg != null)
+					if (Module1.DeviceInterfaceDetail != null)
 					{
-						System.Runtime.InteropServices.Marshal.FreeHGlobal((System.IntPtr)Module1.cg);
+						System.Runtime.InteropServices.Marshal.FreeHGlobal((System.IntPtr)Module1.DeviceInterfaceDetail);
 					}
-					Module1.cg = detail;
+					Module1.DeviceInterfaceDetail = detail;
 					found = 1;
 				}
 				else
@@ -1313,8 +1313,8 @@ namespace btio42client
 			{
 				while (!base.IsDisposed)
 				{
-					outReport[1] = (byte)Module1.bu;
-					if (Module1.ck != 1 || Module1.WriteFile(Module1.ce, outReport, 65u, &count, null) == 0 || Module1.ReadFile(Module1.cc, inReport, 65u, &count, null) == 0)
+					outReport[1] = (byte)Module1.Mode;
+					if (Module1.Attached != 1 || Module1.WriteFile(Module1.WriteHandle, outReport, 65u, &count, null) == 0 || Module1.ReadFile(Module1.ReadHandle, inReport, 65u, &count, null) == 0)
 					{
 						System.Threading.Thread.Sleep(5);
 					}
@@ -1351,11 +1351,11 @@ namespace btio42client
 			{
 				scanBoxes[i].Checked = ((report[23 + i / 8] >> (i % 8)) & 1) != 0;
 			}
-			if (Module1.ck == 1)
+			if (Module1.Attached == 1)
 			{
 				StatusBox_txtbx.Text = "Device found";
 			}
-			else if (Module1.ci == 1)
+			else if (Module1.AttachedButBroken == 1)
 			{
 				StatusBox_txtbx.Text = "Device found but could not be opened";
 			}
@@ -1386,12 +1386,12 @@ namespace btio42client
 		private void RB_DIN42_Click(object sender, System.EventArgs e)
 		{
 			GrayScanBoxes(false);
-			Module1.bu = 0;
+			Module1.Mode = 0;
 		}
 		private void RB_SCN40_Click(object sender, System.EventArgs e)
 		{
 			GrayScanBoxes(true);
-			Module1.bu = 1;
+			Module1.Mode = 1;
 		}
 		protected override void Dispose(bool e)
 		{
