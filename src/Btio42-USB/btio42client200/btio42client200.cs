@@ -1215,10 +1215,10 @@ namespace btio42client
 					if (Module1.Attached == 0 || Module1.AttachedButBroken == 1)
 					{
 						Module1.WriteHandle = Module1.CreateFileW((char*)((byte*)Module1.DeviceInterfaceDetail + 4), 1073741824u, 3u, null, 3u, 0u, 0);
-						uint num = Module1.GetLastError();
+						uint writeError = Module1.GetLastError();
 						Module1.ReadHandle = Module1.CreateFileW((char*)((byte*)Module1.DeviceInterfaceDetail + 4), 2147483648u, 3u, null, 3u, 0u, 0);
-						uint num2 = Module1.GetLastError();
-						if (num == 0u && num2 == 0u)
+						uint readError = Module1.GetLastError();
+						if (writeError == 0u && readError == 0u)
 						{
 							Module1.Attached = 1;
 							Module1.AttachedButBroken = 0;
@@ -1227,11 +1227,11 @@ namespace btio42client
 						{
 							Module1.Attached = 0;
 							Module1.AttachedButBroken = 1;
-							if (num == 0u)
+							if (writeError == 0u)
 							{
 								Module1.CloseHandle(Module1.WriteHandle);
 							}
-							if (num2 == 0u)
+							if (readError == 0u)
 							{
 								Module1.CloseHandle(Module1.ReadHandle);
 							}
@@ -1393,13 +1393,13 @@ namespace btio42client
 			GrayScanBoxes(true);
 			Module1.Mode = 1;
 		}
-		protected override void Dispose(bool e)
+		protected override void Dispose(bool disposing)
 		{
-			if (e)
+			if (disposing)
 			{
 				ReleaseResources();
 			}
-			base.Dispose(e);
+			base.Dispose(disposing);
 		}
 	}
 }
