@@ -141,11 +141,9 @@ namespace btio42client
 				Module1.CloseHandle(Module1.WriteHandle);
 				Module1.CloseHandle(Module1.ReadHandle);
 			}
-			System.ComponentModel.IContainer container = components;
-			if (container != null)
+			if (components != null)
 			{
-				container.Dispose();
-				return;
+				components.Dispose();
 			}
 		}
 		private void InitializeComponent()
