@@ -1285,7 +1285,7 @@ namespace btio42client
 				uint length = 0u;
 				Module1.SetupDiGetDeviceInterfaceDetailW(deviceInfo, &interfaceData, null, 0u, &size, null);
 				void* detail = (void*)System.Runtime.InteropServices.Marshal.AllocHGlobal((int)size);
-				*(uint*)detail = (uint)((System.IntPtr.Size == 8) ? 8 : 6);
+				*(uint*)detail = System.IntPtr.Size == 8 ? 8u : 6u;
 				if (Module1.SetupDiGetDeviceInterfaceDetailW(deviceInfo, &interfaceData, detail, size, null, &devinfoData) != 0 && Module1.SetupDiGetDeviceRegistryPropertyW(deviceInfo, &devinfoData, 1u, null, hardwareID, 1024u, &length) != 0 && new string((char*)hardwareID, 0, (int)length / 2).Replace('\0', '&').IndexOf(deviceID, System.StringComparison.OrdinalIgnoreCase) >= 0)
 				{
 					if (Module1.DeviceInterfaceDetail != null)
